@@ -215,8 +215,8 @@ namespace CalnoMex
                 col.Tag = ColumnTimeStamp;
                 col.Name = "TimeStamp";
                 col.HeaderText = "TimeStamp";
-                col.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.DisplayedCells;
                 gridData.Columns.Add(col);
+                col.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.DisplayedCells;
             }
 
             if (m_GridViewBuffer1)
@@ -230,8 +230,8 @@ namespace CalnoMex
                         col.Tag = ColumnHex1 + i;
                         col.Name = "";
                         col.HeaderText = i.ToString("X");
-                        col.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.DisplayedCells;
                         gridData.Columns.Add(col);
+                        col.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.DisplayedCells;
                     }
                 }
 
@@ -242,8 +242,8 @@ namespace CalnoMex
                     col.Tag = ColumnChar1;
                     col.Name = "";
                     col.HeaderText = "Port1";
-                    col.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.DisplayedCells;
                     gridData.Columns.Add(col);
+                    col.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.DisplayedCells;
                 }
             }
 
@@ -258,8 +258,8 @@ namespace CalnoMex
                         col.Tag = ColumnHex2 + i;
                         col.Name = "";
                         col.HeaderText = i.ToString("X");
-                        col.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.DisplayedCells;
                         gridData.Columns.Add(col);
+                        col.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.DisplayedCells;
                     }
                 }
 
@@ -270,8 +270,8 @@ namespace CalnoMex
                     col.Tag = ColumnChar2;
                     col.Name = "";
                     col.HeaderText = "Port2";
-                    col.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.DisplayedCells;
                     gridData.Columns.Add(col);
+                    col.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.DisplayedCells;
                 }
             }
 

@@ -66,7 +66,7 @@ namespace CalnoMex
                     // A break is checked both through BreakState and through the native port
                     // flags. Every idle poll that sees a break adds another "*B", so one long
                     // break gives repeated entries.
-                    PortFlags pb = NativeMethods.GetPortFlags(this.m_Port1);
+                    NativeMethods.SerialFlags pb = NativeMethods.GetPortFlags(this.m_Port1);
                     if (pb.Break)
                     {
                         AddToBuffer1(GetTimeStamp(), "*B");

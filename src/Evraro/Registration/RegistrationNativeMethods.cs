@@ -4,6 +4,11 @@ using System.Runtime.InteropServices;
 
 namespace Evraro.Registration
 {
+	public enum CSIDL
+	{
+		CSIDL_COMMON_DOCUMENTS = 0x002E
+	}
+
 	public static class RegistrationNativeMethods
 	{
 		[DllImport("shfolder.dll",CharSet = CharSet.Auto)]
