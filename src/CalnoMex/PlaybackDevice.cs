@@ -408,7 +408,7 @@ namespace CalnoMex
                     }
                     if (Port2)
                     {
-                        success2 = Int32.TryParse(node.Hex1, System.Globalization.NumberStyles.HexNumber, null, out outValue);
+                        success2 = Int32.TryParse(node.Hex2, System.Globalization.NumberStyles.HexNumber, null, out outValue);
                         if (success2 == true)
                         {
                             transmitByte2 = Convert.ToByte(outValue);
@@ -437,12 +437,12 @@ namespace CalnoMex
                     Position++;
                 }
 
-                // Position advances once per node sent, so after a full buffer it can be compared
-                // with the inclusive end index.
+                // Position advances once per node sent, so it passes the inclusive end index once
+                // the last node has been sent.
                 transmitBuffer.Clear();
 
                 // If the transmit buffer hit the end then just abort now.
-                if (Position >= endPosition)
+                if (Position > endPosition)
                 {
                     lock (stopLock)
                     {
@@ -466,7 +466,7 @@ namespace CalnoMex
 
             // If the transmit completed de to the playback buffer exceeding the end of the capture
             // then fire the event.
-            if (Position >= endPosition)
+            if (Position > endPosition)
             {
                 OnPlaybackCompleted(EventArgs.Empty);
             }
