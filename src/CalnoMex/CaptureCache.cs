@@ -247,6 +247,8 @@ namespace CalnoMex
 		{
 			SeekStreamToLocation(index);
 			node.Save(m_Stream);
+			// Flushed at once, so the file on disk holds every saved record.
+			m_Stream.Flush();
 		}
 
 		public void ResetFilters()
@@ -427,7 +429,7 @@ namespace CalnoMex
 						if (hex)
 						{
 							str = str + node2.Hex1;
-							if ((num2 + 1) < bytesPerLine)
+							if ((num2 + 1) < bytesPerLine && num3 < end)
 							{
 								str = str + " ";
 							}
@@ -449,7 +451,7 @@ namespace CalnoMex
 						if (hex)
 						{
 							str2 = str2 + node2.Hex2;
-							if ((num2 + 1) < bytesPerLine)
+							if ((num2 + 1) < bytesPerLine && num3 < end)
 							{
 								str2 = str2 + " ";
 							}
@@ -467,9 +469,9 @@ namespace CalnoMex
 						}
 					}
 					num2++;
-					// A line is written only when it is full, so a partial last line is never
-					// written.
-					if (num2 == bytesPerLine)
+					// A line is written when it is full, and the last, partial line when the range
+					// ends.
+					if (num2 == bytesPerLine || num3 == end)
 					{
 						if (timestamps)
 						{

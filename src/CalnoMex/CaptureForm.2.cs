@@ -306,7 +306,8 @@ namespace CalnoMex
             // A record is a fixed 21 bytes: 9 timestamp chars, " | ", 2 hex chars, " | ", 2 hex
             // chars, then CRLF (9+3+2+3+2+2).
             byte[] buf = new byte[21];
-            s.Read(buf, 0, 21);
+            // A record past the end of the stream, added but not written yet, stays blank.
+            if (s.Read(buf, 0, 21) < 21) return;
             // Only the first 19 bytes are decoded, leaving out the trailing CRLF; Hex1 starts at
             // offset 12 and Hex2 at offset 17.
             String result = DefaultEncoding.GetString(buf, 0, 19);

@@ -1236,7 +1236,7 @@ namespace CalnoMex
 
                         if (i - position < numBytes)
                         {
-                            if (i > 0)
+                            if (position > 0)
                             {
                                 // Inserted byte k (counting from 1) gets the previous byte's
                                 // timestamp plus k times the increment. Example: previous byte
@@ -1478,7 +1478,7 @@ namespace CalnoMex
                                     // Overwriting past the end grows the buffer. The missing bytes
                                     // are added at the end, and the copy loop then writes across
                                     // the old tail and into the new bytes.
-                                    insertCount = position + selectionCount1 - m_Cache.GetNumberOfNodes() + 1;
+                                    insertCount = position + selectionCount1 - m_Cache.GetNumberOfNodes();
                                 }
                             }
                         }

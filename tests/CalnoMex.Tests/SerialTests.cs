@@ -37,6 +37,9 @@ namespace CalnoMex.Tests
             device.SetupPort1(true, "/dev/ttyS90", 9600, 8, Parity.None, StopBits.One, Handshake.None, false, false);
             device.SetupPort2(true, "/dev/ttyS91", 9600, 8, Parity.None, StopBits.One, Handshake.None, false, false);
             device.Start();
+            // Bytes left in a port by an earlier run are not part of this test.
+            Ui.Get<SerialPort>(device, "m_Port1").DiscardInBuffer();
+            Ui.Get<SerialPort>(device, "m_Port2").DiscardInBuffer();
             return device;
         }
 

@@ -1,5 +1,5 @@
 using System.IO;
-using System.Linq;
+using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using Evraro.Registration;
 using Xunit;
@@ -28,26 +28,19 @@ namespace CalnoMex.Tests
         public void RegistrationRefusesATypedKeyAndStoresNothing()
         {
             string before = RegistrationLocal.ProductKey;
-            Form messageBox = null;
+            StrongBox<bool> refused = null;
             Ui.Answer<RegistrationForm>(dlg =>
             {
                 Assert.Equal(RegistrationLocal.ProductID, dlg.txtProductID.Text);
                 dlg.txtKey.Text = "1234-5678-9ABC-DEF0";
-                Timer t = new Timer { Interval = 50 };
-                t.Tick += (s, e) =>
-                {
-                    messageBox = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name.Contains("MessageBox"));
-                    if (messageBox == null) return;
-                    t.Stop();
-                    messageBox.Close();
-                };
-                t.Start();
+                refused = Ui.AnswerMessage();
                 dlg.btnOK.PerformClick();
-                Assert.NotNull(messageBox);
                 Assert.Equal(DialogResult.None, dlg.DialogResult);
             }, DialogResult.Cancel);
             RegistrationLocal.ShowRegistrationDialog();
+            Ui.Check();
             Assert.Equal(before, RegistrationLocal.ProductKey);
+            Assert.True(refused.Value);
             Assert.False(RegistrationLocal.IsValid());
         }
     }
