@@ -2163,14 +2163,14 @@ namespace CalnoMex
         private void chkEnable_CheckedChanged(object sender, EventArgs e)
         {
             bool warn = false;
-            // Capture and playback need at least one port enabled.
+            // Capture and playback need at least one port enabled, and playback a registration.
             if (!chkEnable1.Checked && !chkEnable2.Checked)
             {
                 warn = true;
             }
 
             btnCapture.Enabled = !warn;
-            btnPlayback.Enabled = !warn;
+            btnPlayback.Enabled = !warn && RegistrationLocal.IsValid();
         }
 
         private void mnuPlaybackRespectTimestamps_Click(object sender, EventArgs e)

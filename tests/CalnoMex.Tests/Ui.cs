@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -58,8 +59,10 @@ namespace CalnoMex.Tests
         /// Launches the main window on a file as the program does, runs body in its message loop,
         /// then closes it.
         /// </summary>
-        public static void WithWindow(string file, Action<CaptureForm> body)
+        public static void WithWindow(string file, Action<CaptureForm> body, bool keepSettings = false)
         {
+            // Each window starts from the default user settings unless the test keeps them.
+            if (!keepSettings) Settings.Reset();
             Timer timer = new Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
@@ -143,6 +146,14 @@ namespace CalnoMex.Tests
         public static void Click(CaptureForm form, string handler)
         {
             Call(form, handler, form, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// The program's user settings (CalnoMex.Properties.Settings.Default).
+        /// </summary>
+        public static ApplicationSettingsBase Settings
+        {
+            get { return (ApplicationSettingsBase)typeof(CaptureForm).Assembly.GetType("CalnoMex.Properties.Settings").GetProperty("Default").GetValue(null); }
         }
 
         /// <summary>
