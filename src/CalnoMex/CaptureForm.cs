@@ -185,6 +185,12 @@ namespace CalnoMex
                 return;
             }
 
+            // Under Mono a list choice raises no TextChanged, so the bound port settings are written
+            // to the settings here.
+            foreach (Control grp in new Control[] { grpPort1, grpPort2 })
+                foreach (Control ctl in grp.Controls)
+                    foreach (Binding binding in ctl.DataBindings) binding.WriteValue();
+
             // write settings to the application file! don't hurt to do this, infact it is good!
             Properties.Settings.Default.Save();
         }

@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Configuration;
 using System.IO;
 using System.Linq;
@@ -62,7 +63,13 @@ namespace CalnoMex.Tests
         public static void WithWindow(string file, Action<CaptureForm> body, bool keepSettings = false)
         {
             // Each window starts from the default user settings unless the test keeps them.
-            if (!keepSettings) Settings.Reset();
+            if (!keepSettings)
+            {
+                foreach (SettingsProperty setting in Settings.Properties)
+                {
+                    Settings[setting.Name] = TypeDescriptor.GetConverter(setting.PropertyType).ConvertFromInvariantString((string)setting.DefaultValue);
+                }
+            }
             Timer timer = new Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
