@@ -14,12 +14,12 @@ namespace CalnoMex.Tests
     /// </summary>
     public class SerialTests
     {
-        static FileStream Peer(int n)
+        internal static FileStream Peer(int n)
         {
             return new FileStream("/tmp/comcap-peer" + n, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite, 1);
         }
 
-        static byte[] ReadPeer(FileStream peer, int count)
+        internal static byte[] ReadPeer(FileStream peer, int count)
         {
             Task<byte[]> read = Task.Run(() =>
             {

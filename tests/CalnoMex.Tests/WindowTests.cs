@@ -63,6 +63,45 @@ namespace CalnoMex.Tests
             });
         }
 
+        static void WaitFor(Func<bool> done)
+        {
+            DateTime limit = DateTime.Now.AddSeconds(5);
+            while (!done() && DateTime.Now < limit) Application.DoEvents();
+            Assert.True(done());
+        }
+
+        [Fact]
+        public void PlaybackFromTheWindowReportsCompletionAndCanBeStopped()
+        {
+            Ui.WithWindow(Ui.CaptureFile("0 41 61", "10 42 62", "60000 43 63"), form =>
+            {
+                Ui.Get<ComboBox>(form, "cboCom1").SelectedItem = "/dev/ttyS90";
+                Ui.Get<ComboBox>(form, "cboCom2").SelectedItem = "/dev/ttyS91";
+                Button playback = Ui.Get<Button>(form, "btnPlayback");
+                ToolStripStatusLabel status = Ui.Get<ToolStripStatusLabel>(form, "statusOperation");
+                using (FileStream peer1 = SerialTests.Peer(90))
+                using (FileStream peer2 = SerialTests.Peer(91))
+                {
+                    Ui.Select(form, 0, 1, true);
+                    Ui.Click(form, "btnPlayback_Click");
+                    WaitFor(() => playback.Text == "Playback selected");
+                    Assert.Equal("Playback completed successfully!", status.Text);
+                    Assert.Equal(new byte[] { 0x41, 0x42 }, SerialTests.ReadPeer(peer1, 2));
+                    Assert.Equal(new byte[] { 0x61, 0x62 }, SerialTests.ReadPeer(peer2, 2));
+
+                    // The last byte is due a minute later: stopped before it goes out.
+                    Ui.Select(form, 0, 2, true);
+                    Ui.Click(form, "btnPlayback_Click");
+                    Assert.Equal("Stop playback", playback.Text);
+                    Assert.Equal(new byte[] { 0x41, 0x42 }, SerialTests.ReadPeer(peer1, 2));
+                    Ui.Click(form, "btnPlayback_Click");
+                    Assert.Equal("Playback selected", playback.Text);
+                    Assert.Equal("Playback has been cancelled!", status.Text);
+                    Assert.Equal(new byte[] { 0x61, 0x62 }, SerialTests.ReadPeer(peer2, 2));
+                }
+            });
+        }
+
         [Fact]
         public void PortSettingsAreSavedOnCloseAndReadOnTheNextStart()
         {
