@@ -20,6 +20,23 @@ namespace CalnoMex.Tests
             return e.CellStyle.ForeColor;
         }
 
+        // Paints a hex cell of row 0 on a white bitmap and tells whether the pause line stands at
+        // its right edge.
+        static bool PauseLine(CaptureForm form, int column)
+        {
+            DataGridView grid = Ui.Get<DataGridView>(form, "gridData");
+            Rectangle bounds = new Rectangle(0, 0, 30, 20);
+            using (Bitmap bitmap = new Bitmap(bounds.Width, bounds.Height))
+            using (Graphics g = Graphics.FromImage(bitmap))
+            {
+                g.Clear(Color.White);
+                DataGridViewCellPaintingEventArgs e = new DataGridViewCellPaintingEventArgs(grid, g, bounds, bounds, 0, column, DataGridViewElementStates.None,
+                    grid[column, 0].Value, grid[column, 0].Value, "", grid[column, 0].InheritedStyle, new DataGridViewAdvancedBorderStyle(), DataGridViewPaintParts.None);
+                Ui.Call(form, "gridData_CellPainting", grid, e);
+                return bitmap.GetPixel(bounds.Right - 1, 10).ToArgb() == Color.Black.ToArgb();
+            }
+        }
+
         [Fact]
         public void GridShowsTimestampHexAndCharsWithColoursAndStatus()
         {
@@ -36,6 +53,12 @@ namespace CalnoMex.Tests
                 Assert.Equal(Color.Blue, HexColour(form, 2, 0));
                 Assert.Equal(Color.Green, HexColour(form, 3, 0));
                 Assert.Equal(Color.Green, HexColour(form, 21, 0));
+
+                // A line follows a byte whose next byte on the port comes more than 10 ms later.
+                Assert.True(PauseLine(form, 3));
+                Assert.True(PauseLine(form, 20));
+                Assert.False(PauseLine(form, 1));
+                Assert.False(PauseLine(form, 4));
 
                 Ui.Cursor(form, 2, false);
                 Assert.Equal("Row: 0, Col: 2, Byte#: 2, Hex1: C8, Hex2: 63, Timestamp: 000000020", Ui.Get<ToolStripStatusLabel>(form, "statusPosition").Text);
