@@ -29,6 +29,11 @@ namespace CalnoMex
 			this.UpdateNumberOfNodes();
 		}
 
+		public void Close()
+		{
+			m_Stream.Close();
+		}
+
 		public CaptureCacheNode GetNode(int index)
 		{
 			int num = 0;

@@ -170,6 +170,10 @@ namespace CalnoMex
 				// from deadlocking on the pair.
 				lock (m_Buffer2) // Buffer locks must always be in this order!!!
 				{
+					// Rows inserted for port 2 bytes so far, so the row of m_Buffer1[j] is
+					// newNodes[j + inserted].
+					int inserted = 0;
+
 					for (int i = 0; i < count; ++i)
 					{
 						bool foundTheNextBuffer1 = false;
@@ -178,15 +182,15 @@ namespace CalnoMex
 						{
 							KeyValuePair<int, string> b2 = m_Buffer2[i];
 
-							// A port 2 byte is paired onto the first port 1 row that stamps it
-							// less than m_TimeThreshold ms later and has no Hex2 yet; with a
-							// threshold of 5, stamps 100 and 103 share a row.
-							if (b2.Key - m_Buffer1[j].Key < m_TimeThreshold)
+							// A port 2 byte is paired onto the first port 1 row stamped less than
+							// m_TimeThreshold ms from it that has no Hex2 yet; with a threshold
+							// of 5, stamps 100 and 103 share a row.
+							if (Math.Abs(b2.Key - m_Buffer1[j].Key) < m_TimeThreshold)
 							{
 								// Assuming the character was received by port2 after that of port1 is read
-								if (newNodes[j].Hex2 == "  ")
+								if (newNodes[j + inserted].Hex2 == "  ")
 								{
-									newNodes[j].Hex2 = m_Buffer2[i].Value;
+									newNodes[j + inserted].Hex2 = m_Buffer2[i].Value;
 									foundTheNextBuffer1 = true;
 									break;
 								}
@@ -200,9 +204,8 @@ namespace CalnoMex
 								// port 1 row, keeping rows in time order.
 								if (b1.Key < m_Buffer1[j].Key)
 								{
-									// Inserting shifts newNodes, so later j indexes no longer line
-									// up with m_Buffer1[j].
-									newNodes.Insert(j, new CaptureCacheNode(m_Buffer2[i].Key.ToString().PadLeft(9, '0'), "  ", m_Buffer2[i].Value));
+									// Inserting shifts the later port 1 rows of newNodes by one.
+									newNodes.Insert(j + inserted++, new CaptureCacheNode(m_Buffer2[i].Key.ToString().PadLeft(9, '0'), "  ", m_Buffer2[i].Value));
 									foundTheNextBuffer1 = true;
 									break;
 								}

@@ -43,9 +43,8 @@ namespace CalnoMex
 
             public Boolean Break
             {
-                // CE_BREAK shares the 0x0010 bit with EV_DSR, so Break is true whenever that bit
-                // is set in the mask passed in.
-                get { return ((evtMask & CE_BREAK) != 0); }
+                // The mask holds the port's events, so a break is its EV_BREAK bit.
+                get { return ((evtMask & EV_BREAK) != 0); }
             }
         }
 

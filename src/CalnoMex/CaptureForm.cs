@@ -1432,7 +1432,7 @@ namespace CalnoMex
                         if (File.Exists(fileSource) &&
                             int.TryParse(split[2], out selectionStart1) &&
                             int.TryParse(split[3], out selectionEnd1) &&
-                            selectionEnd1 > selectionStart1)
+                            selectionEnd1 >= selectionStart1)
                         {
                             selectionCount1 = selectionEnd1 - selectionStart1 + 1;
                             ok = true;
@@ -1607,7 +1607,9 @@ namespace CalnoMex
                                 }
                                 else if (dlg.rbtModeOverwrite.Checked && m_Helper.IsIndexValid(dest + 1))
                                 {
-                                    correction = int.Parse(m_Cache.GetNode(dest + 1).TimeStamp) - int.Parse(destNode.TimeStamp) - correction;
+                                    // The bytes after the block move so that the next byte keeps
+                                    // its old gap to the last pasted byte.
+                                    correction = correction - int.Parse(m_Cache.GetNode(dest + 1).TimeStamp) + int.Parse(destNode.TimeStamp);
                                 }
                             }
                         }
@@ -1853,6 +1855,7 @@ namespace CalnoMex
             if (dlgOpen.ShowDialog() == DialogResult.OK)
             {
                 m_CaptureFile = dlgOpen.FileName;
+                m_Cache.Close();
                 m_Cache = new CaptureCache(new FileStream(m_CaptureFile, FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.ReadWrite));
                 m_Helper = new GridHelper(m_GridBytesPerLine, m_Cache);
                 UpdateTitle();
@@ -1872,6 +1875,7 @@ namespace CalnoMex
             if (dlgSave.ShowDialog() == DialogResult.OK)
             {
                 BeginLongOperation("Duplicating capture data...");
+                m_Cache.Close();
                 m_Cache = null;
                 m_Helper = null;
                 // The working file switches to the copy, so later edits go to the new file.
@@ -1976,7 +1980,8 @@ namespace CalnoMex
             }
             else
             {
-                gridData.InvalidateRow(newCount - 1);
+                // The last row that holds bytes is the one before the spare trailing row.
+                gridData.InvalidateRow(newCount - 2);
             }
         }
 

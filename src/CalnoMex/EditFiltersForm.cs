@@ -482,15 +482,26 @@ namespace CalnoMex
             if (dlg.ShowDialog() == DialogResult.OK)
             {
                 // The file is written with the same encoding that btnLoad_Click reads with. The
-                // first line holds the FindFirstMatch flag, and each filter then writes its own
-                // lines.
+                // first line holds the FindFirstMatch flag, and each filter of the grid, read as
+                // btnOK_Click reads it, then writes its own lines.
                 StreamWriter sw = new StreamWriter(dlg.FileName, false, CaptureCacheNode.DefaultEncoding);
 
                 sw.WriteLine("FindFirstMatch=" + chkFindFirstMatch.Checked.ToString());
 
-                foreach (SearchFilter filter in m_Filters)
+                foreach (DataGridViewRow row in grdKeywords.Rows)
                 {
-                    filter.Save(sw);
+                    if (row.Cells["colBegin"].Value != null && row.Cells["colBegin"].Value.ToString() != "")
+                    {
+                        SearchFilter filter = new SearchFilter();
+
+                        filter.Begin = row.Cells["colBegin"].Value.ToString();
+                        if (row.Cells["colEnd"].Value != null) { filter.End = row.Cells["colEnd"].Value.ToString(); }
+                        if (row.Cells["colPort1"].Value != null) { filter.Port1 = (bool)row.Cells["colPort1"].Value; }
+                        if (row.Cells["colPort2"].Value != null) { filter.Port2 = (bool)row.Cells["colPort2"].Value; }
+                        filter.Color = row.Cells["colColor"].InheritedStyle.BackColor;
+
+                        filter.Save(sw);
+                    }
                 }
                 sw.Close();
             }
@@ -505,23 +516,41 @@ namespace CalnoMex
 
             if (dlg.ShowDialog() == DialogResult.OK)
             {
-                // The caller's list is emptied here, before any line is read.
-                m_Filters.Clear();
-                grdKeywords.Rows.Clear();
+                // The whole file is read before the caller's list and the grid are emptied, so a
+                // file that does not parse leaves both as they were.
+                List<SearchFilter> filters = new List<SearchFilter>();
+                bool findFirstMatch;
 
                 StreamReader sr = new StreamReader(dlg.FileName, CaptureCacheNode.DefaultEncoding);
-                // Skips the 15-character "FindFirstMatch=" prefix written by btnSave_Click, so the
-                // two must stay in step; the rest of the line must parse as a bool ("True" or
-                // "False").
-                chkFindFirstMatch.Checked = bool.Parse(sr.ReadLine().Substring(15));
-                // Each SearchFilter.Load call consumes one filter's lines until the stream ends.
-                while (!sr.EndOfStream)
+                try
                 {
-                    SearchFilter filter = new SearchFilter();
-                    filter.Load(sr);
-                    m_Filters.Add(filter);
+                    // Skips the 15-character "FindFirstMatch=" prefix written by btnSave_Click, so
+                    // the two must stay in step; the rest of the line must parse as a bool ("True"
+                    // or "False").
+                    findFirstMatch = bool.Parse(sr.ReadLine().Substring(15));
+                    // Each SearchFilter.Load call consumes one filter's lines until the stream ends.
+                    while (!sr.EndOfStream)
+                    {
+                        SearchFilter filter = new SearchFilter();
+                        filter.Load(sr);
+                        filters.Add(filter);
+                    }
                 }
-                sr.Close();
+                catch (Exception)
+                {
+                    MessageBox.Show("Unable to read the filter file " + dlg.FileName + ".", Application.ProductName,
+                        MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
+                }
+                finally
+                {
+                    sr.Close();
+                }
+
+                chkFindFirstMatch.Checked = findFirstMatch;
+                m_Filters.Clear();
+                m_Filters.AddRange(filters);
+                grdKeywords.Rows.Clear();
 
                 // The grid is filled only after the whole file has been read.
                 foreach (SearchFilter filter in m_Filters)

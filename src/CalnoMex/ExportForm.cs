@@ -61,8 +61,9 @@ namespace CalnoMex
 			chkFormatNormalizeTimestamps.Visible = !rbtFormatBinary.Checked;
 			rbtDestinationClipboard.Enabled = !rbtFormatBinary.Checked;
 			// Binary output can go only to a file, so the file destination is forced and the
-			// clipboard disabled.
-			rbtDestinationFile.Checked = rbtFormatBinary.Checked;
+			// clipboard disabled; leaving binary keeps the file destination checked.
+			if (rbtFormatBinary.Checked)
+				rbtDestinationFile.Checked = true;
 			// Binary covers a single port, so a "Ports 1 and 2" choice moves to port 1 rather than
 			// staying on a disabled button.
 			rbtPortsAll.Enabled = !rbtFormatBinary.Checked;

@@ -289,6 +289,12 @@ namespace CalnoMex
             {
                 CloseDevice();
             }
+            // No thread is left to reset the flag when playback had ended or never started, so
+            // it is reset here and the device can be started again.
+            lock (stopLock)
+            {
+                stop = false;
+            }
         }
 
         /// <summary>

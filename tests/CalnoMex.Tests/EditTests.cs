@@ -123,6 +123,11 @@ namespace CalnoMex.Tests
                 Ui.Cursor(form, 5, true);
                 Paste(form, dlg => { dlg.rbtModeOverwrite.Checked = true; dlg.chkTimestampsOverwriteCorrectInserted.Checked = false; dlg.chkTimestampsOverwriteCorrectAfter.Checked = false; });
                 Assert.Equal(new[] { R(41, "41", "61"), R(51, "42", "62"), R(61, "46", "66") }, Ui.Records(file).Skip(5).Take(3).ToArray());
+
+                // Correcting both, the byte after the overwritten block keeps its gap to the block.
+                Ui.Cursor(form, 8, true);
+                Paste(form, dlg => dlg.rbtModeOverwrite.Checked = true);
+                Assert.Equal(new[] { R(62, "41", "61"), R(72, "42", "62"), R(82, "49", "69"), R(92, "4A", "6A") }, Ui.Records(file).Skip(8).Take(4).ToArray());
             });
         }
 
@@ -228,10 +233,21 @@ namespace CalnoMex.Tests
         {
             Ui.WithWindow(Ten(), form =>
             {
+                bool fileKept = false;
                 Assert.Equal("000000000 | 41 42 43 44 | ABCD | 61 62 63 64 | abcd\r\n" +
                              "000000040 | 45 46 47 48 | EFGH | 65 66 67 68 | efgh\r\n" +
                              "000000080 | 49 4A | IJ | 69 6A | ij\r\n",
-                    Export(form, dlg => dlg.updFormatCustomBytes.Value = 4));
+                    Export(form, dlg =>
+                    {
+                        // Leaving binary keeps its file destination chosen.
+                        dlg.rbtFormatBinary.Checked = true;
+                        dlg.rbtFormatCustom.Checked = true;
+                        fileKept = dlg.rbtDestinationFile.Checked;
+                        dlg.rbtDestinationClipboard.Checked = true;
+                        dlg.rbtPortsAll.Checked = true;
+                        dlg.updFormatCustomBytes.Value = 4;
+                    }));
+                Assert.True(fileKept);
                 Assert.Equal("61 62 63 64 65 66 67 68\r\n69 6A\r\n",
                     Export(form, dlg => { dlg.rbtPorts2.Checked = true; dlg.chkFormatCustomTimestamp.Checked = false; dlg.chkFormatCustomChars.Checked = false; dlg.updFormatCustomBytes.Value = 8; }));
 

@@ -44,7 +44,7 @@ namespace CalnoMex.Tests
         }
 
         // Mono never raises DataReceived: the test sends to the peer, then calls the handler.
-        static void Receive(SerialCaptureDevice device, FileStream peer, int port, params byte[] data)
+        internal static void Receive(SerialCaptureDevice device, FileStream peer, int port, params byte[] data)
         {
             peer.Write(data, 0, data.Length);
             peer.Flush();
@@ -86,7 +86,29 @@ namespace CalnoMex.Tests
             Assert.Equal(6, Ui.Records(file).Length);
         }
 
-        static void Playback(string file, int start, int end)
+        [Fact]
+        public void CaptureRowsFollowTheTimestampsOfBothPortsAndABreakIsItsOwnEvent()
+        {
+            string file = Ui.CaptureFile();
+            using (FileStream fs = new FileStream(file, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite))
+            {
+                // A port 2 byte well before the port 1 bytes gets its own row ahead of them; one
+                // within 5 ms of a port 1 byte shares its row.
+                CaptureCache cache = new CaptureCache(fs);
+                SerialCaptureDevice device = new SerialCaptureDevice(cache);
+                Ui.Call(device, "AddToBuffer1", 100, "41");
+                Ui.Call(device, "AddToBuffer1", 200, "42");
+                Ui.Call(device, "AddToBuffer2", 50, "61");
+                Ui.Call(device, "AddToBuffer2", 202, "62");
+                Assert.True(device.Capture());
+            }
+            Assert.Equal(new[] { "000000050 |    | 61", "000000100 | 41 |   ", "000000200 | 42 | 62" }, Ui.Records(file));
+
+            Assert.True(new NativeMethods.SerialFlags(NativeMethods.EV_BREAK).Break);
+            Assert.False(new NativeMethods.SerialFlags(NativeMethods.EV_DSR).Break);
+        }
+
+        static void Playback(string file, int start, int end, int runs = 1)
         {
             using (FileStream fs = new FileStream(file, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite))
             {
@@ -96,9 +118,14 @@ namespace CalnoMex.Tests
                 device.RespectTimestamps = false;
                 ManualResetEvent completed = new ManualResetEvent(false);
                 device.PlaybackCompleted += (s, e) => completed.Set();
-                device.Start();
-                Assert.True(completed.WaitOne(5000), "PlaybackCompleted did not fire");
-                Assert.False(device.IsStarted);
+                for (int run = 0; run < runs; run++)
+                {
+                    completed.Reset();
+                    device.Start();
+                    Assert.True(completed.WaitOne(5000), "PlaybackCompleted did not fire");
+                    Assert.False(device.IsStarted);
+                    device.Stop();
+                }
             }
         }
 
@@ -113,10 +140,11 @@ namespace CalnoMex.Tests
                 Assert.Equal(new byte[] { 0x41, 0x42, 0x44 }, ReadPeer(peer1, 3));
                 Assert.Equal(new byte[] { 0x61, 0x63, 0x64 }, ReadPeer(peer2, 3));
 
-                // A range of one record sends that record.
-                Playback(file, 3, 3);
-                Assert.Equal(new byte[] { 0x44 }, ReadPeer(peer1, 1));
-                Assert.Equal(new byte[] { 0x64 }, ReadPeer(peer2, 1));
+                // A range of one record sends that record, again when the stopped device is
+                // started again.
+                Playback(file, 3, 3, 2);
+                Assert.Equal(new byte[] { 0x44, 0x44 }, ReadPeer(peer1, 2));
+                Assert.Equal(new byte[] { 0x64, 0x64 }, ReadPeer(peer2, 2));
             }
         }
     }

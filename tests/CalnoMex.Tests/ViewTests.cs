@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -178,6 +179,25 @@ namespace CalnoMex.Tests
             Ui.Call(again, "btnMoveDown_Click", again, EventArgs.Empty);
             Ui.Call(again, "btnOK_Click", again, EventArgs.Empty);
             Assert.Equal(new[] { "41", "'ab" }, again.Filters.Select(f => f.Begin).ToArray());
+
+            // Save writes the grid as edited, before OK.
+            rows[1, 0].Value = "0D";
+            string edited = Ui.NewPath(".jcf");
+            Ui.AnswerFile(edited);
+            Ui.Call(again, "btnSave_Click", again, EventArgs.Empty);
+            Ui.Check();
+            Assert.Equal(new[] { "Begin=41", "End=0D" }, File.ReadAllLines(edited).Skip(1).Take(2).ToArray());
+
+            // A file that does not parse is refused and the filters stay.
+            string empty = Ui.NewPath(".jcf");
+            File.WriteAllText(empty, "");
+            var refused = Ui.AnswerMessage();
+            Ui.AnswerFile(empty);
+            Ui.Call(again, "btnLoad_Click", again, EventArgs.Empty);
+            Ui.Check();
+            Assert.True(refused.Value);
+            Assert.Equal(2, again.Filters.Count);
+            Assert.Equal("0D", rows[1, 0].Value);
 
             Ui.Call(again, "btnClear_Click", again, EventArgs.Empty);
             Ui.Call(again, "btnOK_Click", again, EventArgs.Empty);

@@ -1,5 +1,8 @@
 using System;
+using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
+using System.IO.Ports;
 using System.Linq;
 using System.Windows.Forms;
 using Evraro.Registration;
@@ -57,8 +60,25 @@ namespace CalnoMex.Tests
                 Assert.True(refused.Value);
                 Assert.True(form.Visible);
 
+                // A byte that lands in the last row holding bytes repaints that row.
+                SerialCaptureDevice device = Ui.Get<SerialCaptureDevice>(form, "m_CaptureDevice");
+                DataGridView grid = Ui.Get<DataGridView>(form, "gridData");
+                Ui.Get<SerialPort>(device, "m_Port1").DiscardInBuffer();
+                List<Rectangle> repainted = new List<Rectangle>();
+                using (FileStream peer1 = SerialTests.Peer(90))
+                {
+                    // The first tick holds a byte that has no counterpart, the second writes it.
+                    Action<byte> receive = b => { SerialTests.Receive(device, peer1, 1, b); Ui.Click(form, "tmrCapture_Tick"); Ui.Click(form, "tmrCapture_Tick"); };
+                    receive(0x41);
+                    grid.Invalidated += (s, e) => repainted.Add(e.InvalidRect);
+                    receive(0x42);
+                }
+                bool rowRepainted = repainted.Any(r => r.IntersectsWith(grid.GetRowDisplayRectangle(0, false)));
+
                 capture.PerformClick();
                 Assert.Equal("Start capture", capture.Text);
+                Assert.Equal("42", grid[2, 0].Value);
+                Assert.True(rowRepainted);
                 Assert.True(Ui.Get<ToolStripMenuItem>(form, "mnuFile").Enabled);
             });
         }
