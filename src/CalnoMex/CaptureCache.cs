@@ -36,35 +36,34 @@ namespace CalnoMex
 
 		public CaptureCacheNode GetNode(int index)
 		{
-			int num = 0;
 			// A hit needs the index within 4000 of the centre, so up to 1000 records on either
 			// side stay in the window before a reload.
 			if ((m_NodeLocation > -1) && (index >= (m_NodeLocation - 4000)) && (index <= (m_NodeLocation + 4000)))
 			{
 				// The window starts 5000 before the centre, clamped at zero; with centre 3000 it
 				// starts at 0, so index 3500 is list slot 3500.
-				int num7 = m_NodeLocation - 5000;
-				if (num7 < 0)
+				int windowStart = m_NodeLocation - CacheSize;
+				if (windowStart < 0)
 				{
-					num7 = 0;
+					windowStart = 0;
 				}
-				return m_NodeList[index - num7];
+				return m_NodeList[index - windowStart];
 			}
 			m_NodeList.Clear();
 			m_NodeLocation = index;
-			int num2 = m_NodeLocation - 5000;
-			if (num2 < 0)
+			int first = m_NodeLocation - CacheSize;
+			if (first < 0)
 			{
-				num2 = 0;
+				first = 0;
 			}
-			int num3 = m_NodeLocation + 5000;
+			int last = m_NodeLocation + CacheSize;
 			// Near the end the window is cut at the last record, so it can hold fewer than 10001
 			// entries.
-			if (num3 >= GetNumberOfNodes())
+			if (last >= GetNumberOfNodes())
 			{
-				num3 = GetNumberOfNodes() - 1;
+				last = GetNumberOfNodes() - 1;
 			}
-			for (int i = num2; i <= num3; i++)
+			for (int i = first; i <= last; i++)
 			{
 				// Every record is seeked to by its own index times 21 rather than read
 				// sequentially.
@@ -72,32 +71,30 @@ namespace CalnoMex
 				CaptureCacheNode item = new CaptureCacheNode();
 				m_NodeList.Add(item);
 				item.Load(m_Stream);
-				num++;
 			}
 			m_ReloadedFromFile = true;
-			return m_NodeList[index - num2];
+			return m_NodeList[index - first];
 		}
 
 		public CaptureCacheNode InsertNodes(int index, int count)
 		{
 			CaptureCacheNode node;
-			CaptureCacheNode node2 = null;
+			CaptureCacheNode firstNode = null;
 			// Clearing the centre forces the next lookup to reload, since shifting the file
 			// invalidates the cached positions.
 			m_NodeLocation = -1;
-			// 0x15 is 21, the byte size of one record in the stream.
-			ReserveSpaceIntoStream(index * 0x15, count * 0x15);
+			ReserveSpaceIntoStream(index * BytesPerNode, count * BytesPerNode);
 			for (int i = 0; i < count; i++)
 			{
 				node = new CaptureCacheNode();
 				if (i == 0)
 				{
-					node2 = node;
+					firstNode = node;
 				}
 				SaveNode(index + i, node);
 			}
 			m_NumberOfNodes += count;
-			return node2;
+			return firstNode;
 		}
 
 		public CaptureCacheNode InsertNode(int index)
@@ -108,7 +105,7 @@ namespace CalnoMex
 		public CaptureCacheNode InsertNodes(int count)
 		{
 			CaptureCacheNode node;
-			CaptureCacheNode node2 = null;
+			CaptureCacheNode firstNode = null;
 			// Loading the last record first makes the in-memory window reach the end, so the new
 			// records can be appended to the list.
 			if (GetNumberOfNodes() != 0)
@@ -120,14 +117,14 @@ namespace CalnoMex
 				node = new CaptureCacheNode();
 				if (i == 0)
 				{
-					node2 = node;
+					firstNode = node;
 				}
 				// These records are only added to the in-memory list and the count; nothing is
 				// written to the stream here.
 				m_NodeList.Add(node);
 			}
 			m_NumberOfNodes += count;
-			return node2;
+			return firstNode;
 		}
 
 		public CaptureCacheNode InsertNode()
@@ -145,7 +142,7 @@ namespace CalnoMex
 			m_NodeLocation = -1;
 			// Deletes are done by shifting the file contents, so their cost grows with the data
 			// after the index.
-			RemoveSpaceFromStream(index * 0x15, count * 0x15);
+			RemoveSpaceFromStream(index * BytesPerNode, count * BytesPerNode);
 			m_NumberOfNodes -= count;
 		}
 
@@ -153,7 +150,7 @@ namespace CalnoMex
 		{
 			if (index <= GetNumberOfNodes())
 			{
-				m_Stream.Seek((long)(index * 0x15), System.IO.SeekOrigin.Begin);
+				m_Stream.Seek(index * BytesPerNode, System.IO.SeekOrigin.Begin);
 			}
 		}
 
@@ -164,7 +161,6 @@ namespace CalnoMex
 		/// <param name="length">The length of the section to delete. (8 bits when using a FileStream)</param>
 		private void RemoveSpaceFromStream(int position, int length)
 		{
-			long ns1 = m_Stream.Position;
 			long processedBytes = 0;
 			int bytesToProcess = 0;
 			byte[] buffer = new byte[100000];
@@ -188,7 +184,7 @@ namespace CalnoMex
 			}
 			// The file is trimmed by the removed length after the tail has been moved down.
 			m_Stream.SetLength(m_Stream.Length - length);
-			m_Stream.Seek((long)position, System.IO.SeekOrigin.Begin);
+			m_Stream.Seek(position, System.IO.SeekOrigin.Begin);
 		}
 
 		/// <summary>
@@ -198,7 +194,6 @@ namespace CalnoMex
 		/// <param name="length">The number of bytes that will reserved in the file.</param>
 		private void ReserveSpaceIntoStream(int position, int length)
 		{
-			long ns1 = m_Stream.Position;
 			// Copies from the end backwards so the region moved up by length never overwrites
 			// bytes not yet read.
 			long processedBytes = (m_Stream.Length - position);
@@ -220,21 +215,21 @@ namespace CalnoMex
 				m_Stream.Write(buffer, 0, bytesToProcess);
 				processedBytes -= bytesToProcess;
 			}
-			m_Stream.Seek((long)position, System.IO.SeekOrigin.Begin);
+			m_Stream.Seek(position, System.IO.SeekOrigin.Begin);
 		}
 
 		/// <summary>
 		/// Turns a position in the window list into a record index in the stream, using the same
 		/// start as GetNode.
 		/// </summary>
-		protected int GetRealIndex(int vindex)
+		protected int GetRealIndex(int windowIndex)
 		{
-			int num = m_NodeLocation - 5000;
-			if (num < 0)
+			int windowStart = m_NodeLocation - CacheSize;
+			if (windowStart < 0)
 			{
-				num = 0;
+				windowStart = 0;
 			}
-			return (num + vindex);
+			return (windowStart + windowIndex);
 		}
 
 		public int GetNumberOfNodes()
@@ -245,7 +240,7 @@ namespace CalnoMex
 		private void UpdateNumberOfNodes()
 		{
 			// A trailing partial record, if any, is not counted.
-			m_NumberOfNodes = Convert.ToInt32(m_Stream.Length / 0x15);
+			m_NumberOfNodes = Convert.ToInt32(m_Stream.Length / BytesPerNode);
 		}
 
 		public void SaveNode(int index, CaptureCacheNode node)
@@ -283,8 +278,8 @@ namespace CalnoMex
 		public List<int> ApplyFilter(SearchFilter filter)
 		{
 			List<int> list = new List<int>();
-			int num = -1;
-			int num2 = -1;
+			int start1 = -1;
+			int start2 = -1;
 			string beginHex = filter.GetBeginHex();
 			string endHex = filter.GetEndHex();
 			for (int i = 0; i < m_NodeList.Count; i++)
@@ -293,52 +288,52 @@ namespace CalnoMex
 				{
 					if (NextCharactersCorrespond(i, true, beginHex))
 					{
-						num = i;
+						start1 = i;
 						// Without an end pattern only the begin bytes are marked: one record per
 						// two hex characters.
 						if (endHex == "")
 						{
-							list.Add(GetRealIndex(num));
-							for (int k = num; k < (num + (beginHex.Length / 2)); k++)
+							list.Add(GetRealIndex(start1));
+							for (int j = start1; j < (start1 + (beginHex.Length / 2)); j++)
 							{
-								m_NodeList[k].MatchFilter1 = filter;
+								m_NodeList[j].MatchFilter1 = filter;
 							}
-							num = -1;
+							start1 = -1;
 						}
 					}
-					else if ((num > -1) && NextCharactersCorrespond(i, true, endHex))
+					else if ((start1 > -1) && NextCharactersCorrespond(i, true, endHex))
 					{
-						list.Add(GetRealIndex(num));
-						for (int l = num; l <= i; l++)
+						list.Add(GetRealIndex(start1));
+						for (int j = start1; j <= i; j++)
 						{
-							m_NodeList[l].MatchFilter1 = filter;
+							m_NodeList[j].MatchFilter1 = filter;
 						}
-						num = -1;
+						start1 = -1;
 					}
 				}
 				if (filter.Port2)
 				{
 					if (NextCharactersCorrespond(i, false, beginHex))
 					{
-						num2 = i;
+						start2 = i;
 						if (endHex == "")
 						{
-							list.Add(GetRealIndex(num2));
-							for (int m = num2; m < (num2 + (beginHex.Length / 2)); m++)
+							list.Add(GetRealIndex(start2));
+							for (int j = start2; j < (start2 + (beginHex.Length / 2)); j++)
 							{
-								m_NodeList[m].MatchFilter2 = filter;
+								m_NodeList[j].MatchFilter2 = filter;
 							}
-							num2 = -1;
+							start2 = -1;
 						}
 					}
-					else if ((num2 > -1) && NextCharactersCorrespond(i, false, endHex))
+					else if ((start2 > -1) && NextCharactersCorrespond(i, false, endHex))
 					{
-						list.Add(GetRealIndex(num2));
-						for (int n = num2; n <= i; n++)
+						list.Add(GetRealIndex(start2));
+						for (int j = start2; j <= i; j++)
 						{
-							m_NodeList[n].MatchFilter2 = filter;
+							m_NodeList[j].MatchFilter2 = filter;
 						}
-						num2 = -1;
+						start2 = -1;
 					}
 				}
 			}
@@ -351,29 +346,29 @@ namespace CalnoMex
 		/// </summary>
 		protected bool NextCharactersCorrespond(int index, bool port1, string pattern)
 		{
-			bool flag = true;
+			bool match = true;
 			for (int i = index; i < (index + (pattern.Length / 2)); i++)
 			{
 				if (i >= m_NodeList.Count)
 				{
-					flag = false;
+					match = false;
 					break;
 				}
 				if (port1)
 				{
 					if (m_NodeList[i].Hex1 != pattern.Substring(((i - index) * 2), 2))
 					{
-						flag = false;
+						match = false;
 						break;
 					}
 				}
 				else if (m_NodeList[i].Hex2 != pattern.Substring(((i - index) * 2), 2))
 				{
-					flag = false;
+					match = false;
 					break;
 				}
 			}
-			return flag;
+			return match;
 		}
 
 		public bool ReloadedFromFile
@@ -394,60 +389,60 @@ namespace CalnoMex
 		/// </summary>
 		public void Export(System.IO.Stream stream, int start, int end, int ports, int format, bool timestamps, bool hex, bool chars, int bytesPerLine, bool normalizeTimestamps)
 		{
-			int numFirstTimestamp = 0;
-			int num2 = 0;
-			string str = "";
-			string str2 = "";
-			string str3 = "";
-			string str4 = "";
+			int firstTimestamp = 0;
+			int lineBytes = 0;
+			string hex1 = "";
+			string hex2 = "";
+			string chars1 = "";
+			string chars2 = "";
 			string timestamp = "";
 			byte[] bytes;
-			int num3 = start;
-			while (num3 <= end)
+			int index = start;
+			while (index <= end)
 			{
-				CaptureCacheNode node = GetNode(num3);
-				CaptureCacheNode node2 = new CaptureCacheNode();
-				node.CopyTo(node2);
+				CaptureCacheNode node = GetNode(index);
+				CaptureCacheNode copy = new CaptureCacheNode();
+				node.CopyTo(copy);
 				// With normalizing, timestamps become offsets from the first exported record, for
 				// example 000001500 minus 000001000 gives 000000500.
-				if (normalizeTimestamps && (num3 == start))
+				if (normalizeTimestamps && (index == start))
 				{
-					numFirstTimestamp = int.Parse(node.TimeStamp);
+					firstTimestamp = int.Parse(node.TimeStamp);
 				}
-				node2.TimeStamp = (int.Parse(node2.TimeStamp) - numFirstTimestamp).ToString().PadLeft(9, '0');
+				copy.TimeStamp = (int.Parse(copy.TimeStamp) - firstTimestamp).ToString().PadLeft(9, '0');
 				if (format == 1)
 				{
-					node2.Save(stream);
+					copy.Save(stream);
 				}
 				else if (format == 2)
 				{
-					if (num2 == 0)
+					if (lineBytes == 0)
 					{
-						str = "";
-						str2 = "";
-						str3 = "";
-						str4 = "";
-						timestamp = node2.TimeStamp;
+						hex1 = "";
+						hex2 = "";
+						chars1 = "";
+						chars2 = "";
+						timestamp = copy.TimeStamp;
 					}
 					if ((ports == 1) || (ports == 3))
 					{
 						if (hex)
 						{
-							str = str + node2.Hex1;
-							if ((num2 + 1) < bytesPerLine && num3 < end)
+							hex1 = hex1 + copy.Hex1;
+							if ((lineBytes + 1) < bytesPerLine && index < end)
 							{
-								str = str + " ";
+								hex1 = hex1 + " ";
 							}
 						}
 						if (chars)
 						{
-							if ((node2.Char1 <= '\x001f') || (node2.Char1 >= '\x007f'))
+							if ((copy.Char1 <= '\x001f') || (copy.Char1 >= '\x007f'))
 							{
-								str3 = str3 + ".";
+								chars1 = chars1 + ".";
 							}
 							else
 							{
-								str3 = str3 + node2.Char1.ToString();
+								chars1 = chars1 + copy.Char1.ToString();
 							}
 						}
 					}
@@ -455,28 +450,28 @@ namespace CalnoMex
 					{
 						if (hex)
 						{
-							str2 = str2 + node2.Hex2;
-							if ((num2 + 1) < bytesPerLine && num3 < end)
+							hex2 = hex2 + copy.Hex2;
+							if ((lineBytes + 1) < bytesPerLine && index < end)
 							{
-								str2 = str2 + " ";
+								hex2 = hex2 + " ";
 							}
 						}
 						if (chars)
 						{
-							if ((node2.Char2 <= '\x001f') || (node2.Char2 >= '\x007f'))
+							if ((copy.Char2 <= '\x001f') || (copy.Char2 >= '\x007f'))
 							{
-								str4 = str4 + ".";
+								chars2 = chars2 + ".";
 							}
 							else
 							{
-								str4 = str4 + node2.Char2.ToString();
+								chars2 = chars2 + copy.Char2.ToString();
 							}
 						}
 					}
-					num2++;
+					lineBytes++;
 					// A line is written when it is full, and the last, partial line when the range
 					// ends.
-					if (num2 == bytesPerLine || num3 == end)
+					if (lineBytes == bytesPerLine || index == end)
 					{
 						if (timestamps)
 						{
@@ -487,12 +482,12 @@ namespace CalnoMex
 						{
 							if (hex)
 							{
-								bytes = CaptureCacheNode.DefaultEncoding.GetBytes(str + (chars ? " | " : ""));
+								bytes = CaptureCacheNode.DefaultEncoding.GetBytes(hex1 + (chars ? " | " : ""));
 								stream.Write(bytes, 0, bytes.Length);
 							}
 							if (chars)
 							{
-								bytes = CaptureCacheNode.DefaultEncoding.GetBytes(str3);
+								bytes = CaptureCacheNode.DefaultEncoding.GetBytes(chars1);
 								stream.Write(bytes, 0, bytes.Length);
 							}
 							if (ports == 3)
@@ -505,35 +500,35 @@ namespace CalnoMex
 						{
 							if (hex)
 							{
-								bytes = CaptureCacheNode.DefaultEncoding.GetBytes(str2 + (chars ? " | " : ""));
+								bytes = CaptureCacheNode.DefaultEncoding.GetBytes(hex2 + (chars ? " | " : ""));
 								stream.Write(bytes, 0, bytes.Length);
 							}
 							if (chars)
 							{
-								bytes = CaptureCacheNode.DefaultEncoding.GetBytes(str4);
+								bytes = CaptureCacheNode.DefaultEncoding.GetBytes(chars2);
 								stream.Write(bytes, 0, bytes.Length);
 							}
 						}
 						stream.Write(new byte[] { 13, 10 }, 0, 2);
-						num2 = 0;
+						lineBytes = 0;
 					}
 				}
 				else if (format == 3)
 				{
-					int num5 = 0;
+					int value = 0;
 					if ((ports == 1) || (ports == 3))
 					{
-						if (int.TryParse(node.Hex1, System.Globalization.NumberStyles.HexNumber, null, out num5))
+						if (int.TryParse(node.Hex1, System.Globalization.NumberStyles.HexNumber, null, out value))
 						{
-							stream.WriteByte(Convert.ToByte(num5));
+							stream.WriteByte(Convert.ToByte(value));
 						}
 					}
-					else if ((ports == 2) && int.TryParse(node.Hex2, System.Globalization.NumberStyles.HexNumber, null, out num5))
+					else if ((ports == 2) && int.TryParse(node.Hex2, System.Globalization.NumberStyles.HexNumber, null, out value))
 					{
-						stream.WriteByte(Convert.ToByte(num5));
+						stream.WriteByte(Convert.ToByte(value));
 					}
 				}
-				num3++;
+				index++;
 			}
 		}
 	}
