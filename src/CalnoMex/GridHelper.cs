@@ -50,11 +50,11 @@ namespace CalnoMex
             {
                 // The tag's offset from the base of its range is the byte's position within the
                 // row. With 16 bytes per line, row 2 and tag 103 give index 35.
-                return (row * m_BytesPerLine + (colType - 100));
+                return (row * m_BytesPerLine + (colType - CaptureForm.ColumnHex1));
             }
             else if (IsInHex2(colType))
             {
-                return (row * m_BytesPerLine + (colType - 300));
+                return (row * m_BytesPerLine + (colType - CaptureForm.ColumnHex2));
             }
             else
             {
@@ -97,33 +97,28 @@ namespace CalnoMex
 
         public bool IsInHex1(int colType)
         {
-            bool b = (colType >= 100 && colType < 200);
-            return b;
+            return (colType >= CaptureForm.ColumnHex1 && colType < CaptureForm.ColumnChar1);
         }
 
         public bool IsInHex2(int colType)
         {
-            bool b = (colType >= 300 && colType < 400);
-            return b;
+            return (colType >= CaptureForm.ColumnHex2 && colType < CaptureForm.ColumnChar2);
         }
 
         public bool IsInChar1(int colType)
         {
-            bool b = (colType >= 200 && colType < 300);
-            return b;
+            return (colType >= CaptureForm.ColumnChar1 && colType < CaptureForm.ColumnHex2);
         }
 
         public bool IsInChar2(int colType)
         {
             // This range has no upper bound, so any tag of 400 or more counts here.
-            bool b = (colType >= 400);
-            return b;
+            return (colType >= CaptureForm.ColumnChar2);
         }
 
         public bool IsInTimestamp(int colType)
         {
-            bool b = (colType >= 0 && colType < 100);
-            return b;
+            return (colType >= CaptureForm.ColumnTimeStamp && colType < CaptureForm.ColumnHex1);
         }
 
         public int GetRowStartIndex(int row)
