@@ -207,7 +207,6 @@ namespace CalnoMex
 
             gridData.Columns.Clear();
 
-            DataGridViewCell cellTSCol = new DataGridViewTextBoxCell();
             DataGridViewCell cellHexCol = new DataGridViewTextBoxCell();
             DataGridViewCell cellCharCol = new DataGridViewTextBoxCell();
 
@@ -282,7 +281,7 @@ namespace CalnoMex
             }
 
             // Number of rows packing {bytes per line do read or write at a time}
-            gridData.RowCount = Convert.ToInt32(Math.Ceiling((double)m_Cache.GetNumberOfNodes() / (double)m_GridBytesPerLine)) + 1;
+            gridData.RowCount = Convert.ToInt32(Math.Ceiling((double)m_Cache.GetNumberOfNodes() / m_GridBytesPerLine)) + 1;
         }
 
         private void SetupDefaultPortSettings()
@@ -374,7 +373,7 @@ namespace CalnoMex
                 int nodes = m_Cache.GetNumberOfNodes();
 
                 // General routine begins here..
-                string charr = "";
+                string chars = "";
 
                 if (m_Helper.IsInChar2(type))
                 {
@@ -388,11 +387,11 @@ namespace CalnoMex
                         // Values 0..31 and above 127 are shown as '.', which keeps the text column
                         // one character per byte.
                         if (j <= 31 || j > 127) j = '.';
-                        charr += j;
+                        chars += j;
 
                         // Value is only assigned when the row holds at least one byte, so cells in
                         // the trailing empty row stay blank.
-                        e.Value = charr;
+                        e.Value = chars;
                     }
                 }
                 else if (m_Helper.IsInHex2(type))
@@ -412,9 +411,9 @@ namespace CalnoMex
 
                         j = m_Cache.GetNode(i).Char1;
                         if (j <= 31 || j > 127) j = '.';
-                        charr += j;
+                        chars += j;
 
-                        e.Value = charr;
+                        e.Value = chars;
                     }
                 }
                 else if (m_Helper.IsInHex1(type))
@@ -451,24 +450,24 @@ namespace CalnoMex
                 int type = m_Helper.GetColumnType(gridData, e.ColumnIndex);
                 int nodes = m_Cache.GetNumberOfNodes();
                 int index = -1;
-                string charr = "";
+                string chars = "";
                 CaptureCacheNode node = null;
 
                 // General routine begins here..
                 if (m_Helper.IsInChar2(type))
                 {
-                    charr = e.Value.ToString();
+                    chars = e.Value.ToString();
                     // A char-column edit is applied only when the new text has exactly one
                     // character per byte in the line. Any other length is ignored, so nothing
                     // shifts or truncates. Only characters that differ are written back.
-                    if (charr.Length == m_GridBytesPerLine)
+                    if (chars.Length == m_GridBytesPerLine)
                     {
-                        for (int i = 0; i < charr.Length; i++)
+                        for (int i = 0; i < chars.Length; i++)
                         {
                             node = m_Cache.GetNode(rowStartIndex + i);
-                            if (node.Char2 != charr[i])
+                            if (node.Char2 != chars[i])
                             {
-                                node.Char2 = charr[i];
+                                node.Char2 = chars[i];
                                 m_Cache.SaveNode(rowStartIndex + i, node);
                                 // The char column sits directly after the port's run of hex
                                 // columns. Going back one full line lands on the hex column for
@@ -499,15 +498,15 @@ namespace CalnoMex
                 }
                 else if (m_Helper.IsInChar1(type))
                 {
-                    charr = e.Value.ToString();
-                    if (charr.Length == m_GridBytesPerLine)
+                    chars = e.Value.ToString();
+                    if (chars.Length == m_GridBytesPerLine)
                     {
-                        for (int i = 0; i < charr.Length; i++)
+                        for (int i = 0; i < chars.Length; i++)
                         {
                             node = m_Cache.GetNode(rowStartIndex + i);
-                            if (node.Char1 != charr[i])
+                            if (node.Char1 != chars[i])
                             {
-                                node.Char1 = charr[i];
+                                node.Char1 = chars[i];
                                 m_Cache.SaveNode(rowStartIndex + i, node);
                                 gridData.InvalidateCell(e.ColumnIndex - m_GridBytesPerLine + i, e.RowIndex);
                             }
@@ -751,8 +750,8 @@ namespace CalnoMex
                 // CheckedChanged handler then anchors the selection at the current cell.
                 if (m_MouseButtonDown)
                 {
-                    int type2 = m_Helper.GetColumnType(gridData, gridData.CurrentCell.ColumnIndex);
-                    if (m_Helper.IsInHex2(type2) || m_Helper.IsInHex1(type2))
+                    int currentType = m_Helper.GetColumnType(gridData, gridData.CurrentCell.ColumnIndex);
+                    if (m_Helper.IsInHex2(currentType) || m_Helper.IsInHex1(currentType))
                     {
                         mnuEditSelectionMode.Checked = true;
                     }
@@ -912,43 +911,43 @@ namespace CalnoMex
 
             int type = m_Helper.GetColumnType(gridData, gridData.CurrentCell.ColumnIndex);
             int idx = -1;
-            int validBoundMin = -1;
-            int validBoundMax = -1;
+            int anchor = -1;
+            int anchorPosition = -1;
             int found = -1;
-            bool change = false;
-            bool reverse = false;
+            bool savedPort1 = false;
+            bool savedPort2 = false;
             bool keepGoing = true;
-            bool edgeCaseElapsed = false;
-            SearchFilter filt = null;
+            bool stepped = false;
+            SearchFilter filter = null;
 
             if (sfilter == null)
             {
                 if (m_Helper.IsInHex2(type))
                 {
                     idx = m_Helper.GetIndex(type, gridData.CurrentCell.RowIndex);
-                    filt = m_Cache.GetNode(idx).MatchFilter2;
-                    if (filt != null)
+                    filter = m_Cache.GetNode(idx).MatchFilter2;
+                    if (filter != null)
                     {
-                        // The filter's port flags are saved into change and reverse, then narrowed
-                        // to the port under the cursor so only that port's matches are listed.
-                        // They are restored after the loop, so the stored filter keeps its own
-                        // settings.
-                        change = filt.Port1;
-                        reverse = filt.Port2;
-                        filt.Port1 = false;
-                        filt.Port2 = true;
+                        // The filter's port flags are saved into savedPort1 and savedPort2, then
+                        // narrowed to the port under the cursor so only that port's matches are
+                        // listed. They are restored after the loop, so the stored filter keeps its
+                        // own settings.
+                        savedPort1 = filter.Port1;
+                        savedPort2 = filter.Port2;
+                        filter.Port1 = false;
+                        filter.Port2 = true;
                     }
                 }
                 else if (m_Helper.IsInHex1(type))
                 {
                     idx = m_Helper.GetIndex(type, gridData.CurrentCell.RowIndex);
-                    filt = m_Cache.GetNode(idx).MatchFilter1;
-                    if (filt != null)
+                    filter = m_Cache.GetNode(idx).MatchFilter1;
+                    if (filter != null)
                     {
-                        change = filt.Port1;
-                        reverse = filt.Port2;
-                        filt.Port1 = true;
-                        filt.Port2 = false;
+                        savedPort1 = filter.Port1;
+                        savedPort2 = filter.Port2;
+                        filter.Port1 = true;
+                        filter.Port2 = false;
                     }
                 }
             }
@@ -956,33 +955,33 @@ namespace CalnoMex
             {
                 // The first-match search from the filter dialog scans both ports from byte 0,
                 // whatever the filter itself selects.
-                filt = sfilter;
+                filter = sfilter;
                 idx = 0;
-                change = filt.Port1;
-                reverse = filt.Port2;
-                filt.Port1 = true;
-                filt.Port2 = true;
+                savedPort1 = filter.Port1;
+                savedPort2 = filter.Port2;
+                filter.Port1 = true;
+                filter.Port2 = true;
             }
 
-            if (filt != null)
+            if (filter != null)
             {
                 while (keepGoing)
                 {
                     // ApplyFilter returns the match positions for this filter, limited to the port
                     // or ports set on it just above.
-                    List<int> list = m_Cache.ApplyFilter(filt);
+                    List<int> list = m_Cache.ApplyFilter(filter);
 
                     if (sfilter == null)
                     {
                         // The code looks for the last match that starts at or before the cursor
-                        // byte. validBoundMin holds that match's byte index and validBoundMax
-                        // holds its position in the list.
+                        // byte. anchor holds that match's byte index and anchorPosition holds
+                        // its position in the list.
                         for (int i = list.Count - 1; i >= 0; i--)
                         {
                             if (list[i] <= idx)
                             {
-                                validBoundMin = list[i];
-                                validBoundMax = i;
+                                anchor = list[i];
+                                anchorPosition = i;
                                 break;
                             }
                         }
@@ -990,26 +989,26 @@ namespace CalnoMex
                     else
                     {
                         // A search started from the filter dialog has no anchor. With
-                        // validBoundMax at -1, a forward search takes the first entry in the list.
-                        validBoundMin = 0;
-                        validBoundMax = -1;
+                        // anchorPosition at -1, a forward search takes the first entry in the list.
+                        anchor = 0;
+                        anchorPosition = -1;
                     }
 
-                    if (validBoundMax != -1 || sfilter != null)
+                    if (anchorPosition != -1 || sfilter != null)
                     {
                         if (forward)
                         {
                             // On a retry after stepping, the anchor byte is put at the head of the
                             // new list. The first real entry then counts as the next match.
-                            if (edgeCaseElapsed)
+                            if (stepped)
                             {
-                                list.Insert(0, validBoundMin);
-                                validBoundMax = 0;
+                                list.Insert(0, anchor);
+                                anchorPosition = 0;
                             }
 
-                            if (validBoundMax < list.Count - 1)
+                            if (anchorPosition < list.Count - 1)
                             {
-                                found = list[validBoundMax + 1];
+                                found = list[anchorPosition + 1];
                                 keepGoing = false;
                             }
                             else
@@ -1018,15 +1017,15 @@ namespace CalnoMex
                                 // 7500 bytes and the node there is read before trying again. The
                                 // search ends without a result once the anchor passes the last
                                 // byte.
-                                validBoundMin += 7500;
-                                if (validBoundMin >= m_Cache.GetNumberOfNodes())
+                                anchor += 7500;
+                                if (anchor >= m_Cache.GetNumberOfNodes())
                                 {
                                     keepGoing = false;
                                 }
                                 else
                                 {
-                                    m_Cache.GetNode(validBoundMin);
-                                    edgeCaseElapsed = true;
+                                    m_Cache.GetNode(anchor);
+                                    stepped = true;
                                 }
                             }
                         }
@@ -1034,30 +1033,30 @@ namespace CalnoMex
                         {
                             // On a backward retry the anchor is appended, so the last real entry
                             // before it becomes the previous match.
-                            if (edgeCaseElapsed)
+                            if (stepped)
                             {
-                                list.Add(validBoundMin);
-                                validBoundMax = list.Count - 1;
+                                list.Add(anchor);
+                                anchorPosition = list.Count - 1;
                             }
 
-                            if (validBoundMax > 0)
+                            if (anchorPosition > 0)
                             {
-                                found = list[validBoundMax - 1];
+                                found = list[anchorPosition - 1];
                                 keepGoing = false;
                             }
                             else
                             {
                                 // Backward stepping uses the same 7500-byte stride and stops once
                                 // the anchor drops below byte 0.
-                                validBoundMin -= 7500;
-                                if (validBoundMin < 0)
+                                anchor -= 7500;
+                                if (anchor < 0)
                                 {
                                     keepGoing = false;
                                 }
                                 else
                                 {
-                                    m_Cache.GetNode(validBoundMin);
-                                    edgeCaseElapsed = true;
+                                    m_Cache.GetNode(anchor);
+                                    stepped = true;
                                 }
                             }
                         }
@@ -1065,8 +1064,8 @@ namespace CalnoMex
                 }
                 // This restores the port flags changed above. Any early return between the change
                 // and this point would leave the filter narrowed.
-                filt.Port1 = change;
-                filt.Port2 = reverse;
+                filter.Port1 = savedPort1;
+                filter.Port2 = savedPort2;
             }
             else
             {
@@ -1146,27 +1145,26 @@ namespace CalnoMex
 
         private void mnuViewCustom_TextChanged(object sender, EventArgs e)
         {
-            int temp = -1;
-            bool ok = false;
+            int bytesPerLine = -1;
+            bool rejected = false;
 
-            if (!int.TryParse(mnuViewCustom.Text, out temp))
+            if (!int.TryParse(mnuViewCustom.Text, out bytesPerLine))
             {
-                ok = true;
+                rejected = true;
             }
             else
             {
                 // The upper bound is ColumnHex1 (100). That keeps each run of hex column tags
                 // inside its own block of 100: Hex1 uses 100..199 and Hex2 uses 300..399. With
                 // more than 100 bytes per line, Hex1 tags would run into ColumnChar1 and the
-                // column-type tests would misread them. Note that "ok" here means the text was
-                // rejected.
-                if (temp <= 0 || temp > CalnoMex.CaptureForm.ColumnHex1)
+                // column-type tests would misread them.
+                if (bytesPerLine <= 0 || bytesPerLine > ColumnHex1)
                 {
-                    ok = true;
+                    rejected = true;
                 }
             }
 
-            if (!ok)
+            if (!rejected)
             {
                 ChangeView(int.Parse(mnuViewCustom.Text));
             }
@@ -1399,18 +1397,18 @@ namespace CalnoMex
             // Copy places only a mark on the clipboard: a tag, the capture file path and the byte
             // range. Paste reopens that file and reads the bytes from it, so the range refers to
             // the file as it is when pasting.
-            string unit = "CalnoMexCaptureFile" + ";" + m_CaptureFile + ";" + m_SelectionStart.ToString() + ";" + m_SelectionEnd.ToString();
+            string mark = "CalnoMexCaptureFile" + ";" + m_CaptureFile + ";" + m_SelectionStart.ToString() + ";" + m_SelectionEnd.ToString();
 
-            Clipboard.SetText(unit);
+            Clipboard.SetText(mark);
         }
 
         private void mnuEditPaste_Click(object sender, EventArgs e)
         {
             bool ok = false;
             string fileSource = "";
-            int selectionStart1 = -1;
-            int selectionEnd1 = -1;
-            int selectionCount1 = -1;
+            int sourceStart = -1;
+            int sourceEnd = -1;
+            int sourceCount = -1;
             int position = -1;
             int type = -1;
             bool needInsert = false;
@@ -1430,11 +1428,11 @@ namespace CalnoMex
                         fileSource = split[1];
 
                         if (File.Exists(fileSource) &&
-                            int.TryParse(split[2], out selectionStart1) &&
-                            int.TryParse(split[3], out selectionEnd1) &&
-                            selectionEnd1 >= selectionStart1)
+                            int.TryParse(split[2], out sourceStart) &&
+                            int.TryParse(split[3], out sourceEnd) &&
+                            sourceEnd >= sourceStart)
                         {
-                            selectionCount1 = selectionEnd1 - selectionStart1 + 1;
+                            sourceCount = sourceEnd - sourceStart + 1;
                             ok = true;
                         }
                     }
@@ -1445,7 +1443,7 @@ namespace CalnoMex
 
             // Open source file and cache
             // Open dialog to destination of paste
-            PasteSelectionForm dlg = new PasteSelectionForm(selectionCount1, fileSource);
+            PasteSelectionForm dlg = new PasteSelectionForm(sourceCount, fileSource);
             if (dlg.ShowDialog() == DialogResult.OK)
             {
                 // Verify selections to see if we can proceed..
@@ -1466,7 +1464,7 @@ namespace CalnoMex
 
                         if (dlg.rbtModeOverwrite.Checked)
                         {
-                            if (position + selectionCount1 > m_Cache.GetNumberOfNodes())
+                            if (position + sourceCount > m_Cache.GetNumberOfNodes())
                             {
                                 if (dlg.rbtTimestampsPreserve.Checked)
                                 {
@@ -1484,7 +1482,7 @@ namespace CalnoMex
                                     // Overwriting past the end grows the buffer. The missing bytes
                                     // are added at the end, and the copy loop then writes across
                                     // the old tail and into the new bytes.
-                                    insertCount = position + selectionCount1 - m_Cache.GetNumberOfNodes();
+                                    insertCount = position + sourceCount - m_Cache.GetNumberOfNodes();
                                 }
                             }
                         }
@@ -1494,7 +1492,7 @@ namespace CalnoMex
                             // In insert mode at the cursor, room for the whole block is opened at
                             // the cursor position. needInsert stays false here because needInsert
                             // selects appending at the end rather than inserting at a position.
-                            insertCount = selectionCount1;
+                            insertCount = sourceCount;
                         }
                     }
                     else
@@ -1510,7 +1508,7 @@ namespace CalnoMex
                     // byte count.
                     position = m_Cache.GetNumberOfNodes();
                     needInsert = true;
-                    insertCount = selectionCount1;
+                    insertCount = sourceCount;
                 }
 
                 // Do the paste operation
@@ -1533,20 +1531,20 @@ namespace CalnoMex
                 // The source opens with FileShare.ReadWrite because this window also holds the
                 // capture file open for read and write. Without it, pasting from the window's own
                 // file would fail to open.
-                using (FileStream streams = new FileStream(fileSource, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)) // allow to paste from current file
+                using (FileStream sourceStream = new FileStream(fileSource, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)) // allow to paste from current file
                 {
-                    CaptureCache cacher = new CaptureCache(streams);
+                    CaptureCache sourceCache = new CaptureCache(sourceStream);
                     int phase = 0;
                     int newTimestamp = 0;
                     int correction = 0;
 
-                    for (int i = selectionStart1; i <= selectionEnd1; i++)
+                    for (int i = sourceStart; i <= sourceEnd; i++)
                     {
-                        int dest = position + (i - selectionStart1);
+                        int dest = position + (i - sourceStart);
                         CaptureCacheNode destNode;
-                        CaptureCacheNode srcNode = cacher.GetNode(i);
+                        CaptureCacheNode srcNode = sourceCache.GetNode(i);
 
-                        if (i == selectionStart1 && dlg.rbtTimestampsOverwrite.Checked)
+                        if (i == sourceStart && dlg.rbtTimestampsOverwrite.Checked)
                         {
                             if (dest == 0)
                             {
@@ -1582,7 +1580,7 @@ namespace CalnoMex
 
                         if (dlg.rbtTimestampsOverwrite.Checked)
                         {
-                            if (i == selectionEnd1 && dlg.chkTimestampsOverwriteCorrectAfter.Checked &&
+                            if (i == sourceEnd && dlg.chkTimestampsOverwriteCorrectAfter.Checked &&
                                 dlg.rbtModeOverwrite.Checked && m_Helper.IsIndexValid(dest + 1))
                             {
                                 // For an overwrite, the gap between the last overwritten byte and
@@ -1596,7 +1594,7 @@ namespace CalnoMex
                                 destNode.TimeStamp = (int.Parse(srcNode.TimeStamp) - phase).ToString().PadLeft(9, '0');
                             }
 
-                            if (i == selectionEnd1 && dlg.chkTimestampsOverwriteCorrectAfter.Checked)
+                            if (i == sourceEnd && dlg.chkTimestampsOverwriteCorrectAfter.Checked)
                             {
                                 if (dlg.rbtModeInsert.Checked)
                                 {
@@ -1622,7 +1620,7 @@ namespace CalnoMex
                     {
                         // The shift starts at the first byte after the pasted range and runs to
                         // the end of the buffer.
-                        for (int i = position + selectionEnd1 - selectionStart1 + 1; i < m_Cache.GetNumberOfNodes(); i++)
+                        for (int i = position + sourceEnd - sourceStart + 1; i < m_Cache.GetNumberOfNodes(); i++)
                         {
                             CaptureCacheNode n = m_Cache.GetNode(i);
                             n.TimeStamp = (int.Parse(n.TimeStamp) + correction).ToString().PadLeft(9, '0');
@@ -1686,7 +1684,7 @@ namespace CalnoMex
 
                 if (dlg.chkTimestampsOffset.Checked)
                 {
-                    node.TimeStamp = ((Decimal)int.Parse(node.TimeStamp) + dlg.updTimestampsOffset.Value).ToString().PadLeft(9, '0');
+                    node.TimeStamp = (int.Parse(node.TimeStamp) + dlg.updTimestampsOffset.Value).ToString().PadLeft(9, '0');
                 }
 
                 if (dlg.chkTimestampsInterval.Checked)
@@ -1694,7 +1692,7 @@ namespace CalnoMex
                     // The interval is multiplied by the byte's 1-based position in the selection,
                     // so spacing grows along the range. With 10, the bytes move by +10, +20, +30
                     // and so on. If an offset is also set, it is applied first.
-                    node.TimeStamp = ((Decimal)int.Parse(node.TimeStamp) + dlg.updTimestampsInterval.Value * (i - m_SelectionStart + 1)).ToString().PadLeft(9, '0');
+                    node.TimeStamp = (int.Parse(node.TimeStamp) + dlg.updTimestampsInterval.Value * (i - m_SelectionStart + 1)).ToString().PadLeft(9, '0');
                 }
 
                 m_Cache.SaveNode(i, node);
@@ -1834,7 +1832,6 @@ namespace CalnoMex
                     // The exported bytes are turned back into text with the same encoding the
                     // cache nodes use.
                     Clipboard.SetText(CaptureCacheNode.DefaultEncoding.GetString(bytes));
-                    bytes = null;
                 }
 
                 destination.Close();
@@ -1968,7 +1965,7 @@ namespace CalnoMex
             {
                 // This uses the same row formula as SetupGrid, so the two agree on the spare
                 // trailing row.
-                newCount = Convert.ToInt32(Math.Ceiling((double)m_Cache.GetNumberOfNodes() / (double)m_GridBytesPerLine)) + 1;
+                newCount = Convert.ToInt32(Math.Ceiling((double)m_Cache.GetNumberOfNodes() / m_GridBytesPerLine)) + 1;
             }
 
             // refresh row count, cache changed enough to justify having an extra row
@@ -1987,11 +1984,7 @@ namespace CalnoMex
 
         private void tmrCapture_Tick(object sender, EventArgs e)
         {
-            bool change = false;
-
-            change = m_CaptureDevice.Capture();
-
-            if (change)
+            if (m_CaptureDevice.Capture())
             {
                 RefreshGrid();
             }
@@ -2121,7 +2114,7 @@ namespace CalnoMex
             // cursor position is converted into the status strip's coordinates because the label's
             // bounds are relative to that strip.
             if (statusOperation.Bounds.Contains(
-                    (status).PointToClient(System.Windows.Forms.Cursor.Position)))
+                    status.PointToClient(System.Windows.Forms.Cursor.Position)))
             {
                 gridData.FirstDisplayedScrollingRowIndex = row;
                 gridData.InvalidateRow(row);
