@@ -13,8 +13,8 @@ namespace CalnoMex
 
         private IContainer components;
         private GroupBox grpFilters;
-        private Button btnMoveDown;
         private Button btnMoveUp;
+        private Button btnMoveDown;
         private Label lblKeywords;
         private DataGridView grdKeywords;
         private Button btnLoad;
@@ -48,8 +48,8 @@ namespace CalnoMex
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(EditFiltersForm));
             this.grpFilters = new System.Windows.Forms.GroupBox();
             this.lblNote = new System.Windows.Forms.Label();
-            this.btnMoveDown = new System.Windows.Forms.Button();
             this.btnMoveUp = new System.Windows.Forms.Button();
+            this.btnMoveDown = new System.Windows.Forms.Button();
             this.lblKeywords = new System.Windows.Forms.Label();
             this.grdKeywords = new System.Windows.Forms.DataGridView();
             this.colBegin = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -71,8 +71,8 @@ namespace CalnoMex
             // 
             this.grpFilters.Controls.Add(this.chkFindFirstMatch);
             this.grpFilters.Controls.Add(this.lblNote);
-            this.grpFilters.Controls.Add(this.btnMoveDown);
             this.grpFilters.Controls.Add(this.btnMoveUp);
+            this.grpFilters.Controls.Add(this.btnMoveDown);
             this.grpFilters.Controls.Add(this.lblKeywords);
             this.grpFilters.Controls.Add(this.grdKeywords);
             this.grpFilters.Location = new System.Drawing.Point(12, 12);
@@ -92,27 +92,27 @@ namespace CalnoMex
                 "he begin and end sequences with an apostrophe (\') to enter a character string in" +
                 "stead.";
             // 
-            // btnMoveDown
-            // 
-            this.btnMoveDown.Image = global::CalnoMex.Properties.Resources.EvraroDisplay_Arrow_Up;
-            this.btnMoveDown.ImeMode = System.Windows.Forms.ImeMode.NoControl;
-            this.btnMoveDown.Location = new System.Drawing.Point(12, 55);
-            this.btnMoveDown.Name = "btnMoveDown";
-            this.btnMoveDown.Size = new System.Drawing.Size(56, 48);
-            this.btnMoveDown.TabIndex = 11;
-            this.btnMoveDown.UseVisualStyleBackColor = true;
-            this.btnMoveDown.Click += new System.EventHandler(this.btnMoveDown_Click);
-            // 
             // btnMoveUp
             // 
-            this.btnMoveUp.Image = global::CalnoMex.Properties.Resources.EvraroDisplay_Arrow_Down;
+            this.btnMoveUp.Image = global::CalnoMex.Properties.Resources.EvraroDisplay_Arrow_Up;
             this.btnMoveUp.ImeMode = System.Windows.Forms.ImeMode.NoControl;
-            this.btnMoveUp.Location = new System.Drawing.Point(12, 109);
+            this.btnMoveUp.Location = new System.Drawing.Point(12, 55);
             this.btnMoveUp.Name = "btnMoveUp";
-            this.btnMoveUp.Size = new System.Drawing.Size(56, 51);
-            this.btnMoveUp.TabIndex = 10;
+            this.btnMoveUp.Size = new System.Drawing.Size(56, 48);
+            this.btnMoveUp.TabIndex = 11;
             this.btnMoveUp.UseVisualStyleBackColor = true;
             this.btnMoveUp.Click += new System.EventHandler(this.btnMoveUp_Click);
+            // 
+            // btnMoveDown
+            // 
+            this.btnMoveDown.Image = global::CalnoMex.Properties.Resources.EvraroDisplay_Arrow_Down;
+            this.btnMoveDown.ImeMode = System.Windows.Forms.ImeMode.NoControl;
+            this.btnMoveDown.Location = new System.Drawing.Point(12, 109);
+            this.btnMoveDown.Name = "btnMoveDown";
+            this.btnMoveDown.Size = new System.Drawing.Size(56, 51);
+            this.btnMoveDown.TabIndex = 10;
+            this.btnMoveDown.UseVisualStyleBackColor = true;
+            this.btnMoveDown.Click += new System.EventHandler(this.btnMoveDown_Click);
             // 
             // lblKeywords
             // 
@@ -353,7 +353,7 @@ namespace CalnoMex
             }
         }
 
-        private void btnMoveUp_Click(object sender, EventArgs e)
+        private void btnMoveDown_Click(object sender, EventArgs e)
         {
             // Rows.Count - 1 is the new-row placeholder, so index < Count - 2 keeps both swapped
             // rows real. The rows stay in place; only their values and colour are exchanged.
@@ -386,7 +386,7 @@ namespace CalnoMex
             }
         }
 
-        private void btnMoveDown_Click(object sender, EventArgs e)
+        private void btnMoveUp_Click(object sender, EventArgs e)
         {
             // Index > 0 leaves a row above to swap with, and < Count - 1 excludes the new-row
             // placeholder.

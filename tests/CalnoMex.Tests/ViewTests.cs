@@ -170,13 +170,13 @@ namespace CalnoMex.Tests
             DataGridView rows = Ui.Get<DataGridView>(again, "grdKeywords");
             rows.ClearSelection();
             rows[0, 0].Selected = true;
-            Ui.Call(again, "btnMoveUp_Click", again, EventArgs.Empty);
+            Ui.Call(again, "btnMoveDown_Click", again, EventArgs.Empty);
             Ui.Call(again, "btnOK_Click", again, EventArgs.Empty);
             Assert.Equal(new[] { "'ab", "41" }, again.Filters.Select(f => f.Begin).ToArray());
             Assert.Equal(Color.FromArgb(0x12, 0x34, 0x56).ToArgb(), again.Filters[0].Color.ToArgb());
             rows.ClearSelection();
             rows[0, 1].Selected = true;
-            Ui.Call(again, "btnMoveDown_Click", again, EventArgs.Empty);
+            Ui.Call(again, "btnMoveUp_Click", again, EventArgs.Empty);
             Ui.Call(again, "btnOK_Click", again, EventArgs.Empty);
             Assert.Equal(new[] { "41", "'ab" }, again.Filters.Select(f => f.Begin).ToArray());
 
