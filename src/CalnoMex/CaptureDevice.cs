@@ -176,7 +176,7 @@ namespace CalnoMex
 
 					for (int i = 0; i < count; ++i)
 					{
-						bool foundTheNextBuffer1 = false;
+						bool placed = false;
 
 						for (int j = 0; j < count; ++j)
 						{
@@ -191,29 +191,28 @@ namespace CalnoMex
 								if (newNodes[j + inserted].Hex2 == "  ")
 								{
 									newNodes[j + inserted].Hex2 = m_Buffer2[i].Value;
-									foundTheNextBuffer1 = true;
+									placed = true;
 									break;
 								}
 							}
 							else
 							{
 								// Assuming the character was received by port2 before that of port1 is read
-								KeyValuePair<int, string> b1 = m_Buffer2[i];
 
 								// Otherwise the port 2 byte gets its own row ahead of the later
 								// port 1 row, keeping rows in time order.
-								if (b1.Key < m_Buffer1[j].Key)
+								if (b2.Key < m_Buffer1[j].Key)
 								{
 									// Inserting shifts the later port 1 rows of newNodes by one.
 									newNodes.Insert(j + inserted++, new CaptureCacheNode(m_Buffer2[i].Key.ToString().PadLeft(9, '0'), "  ", m_Buffer2[i].Value));
-									foundTheNextBuffer1 = true;
+									placed = true;
 									break;
 								}
 							}
 						}
 
 						// No row matched, so the byte is appended as a port 2 only row.
-						if (!foundTheNextBuffer1)
+						if (!placed)
 							newNodes.Add(new CaptureCacheNode(m_Buffer2[i].Key.ToString().PadLeft(9, '0'), "  ", m_Buffer2[i].Value));
 					}
 

@@ -54,7 +54,7 @@ namespace CalnoMex
         {
             get
             {
-                return ((double)(stopTime - startTime) / (double)freq) + offset;
+                return ((double)(stopTime - startTime) / freq) + offset;
             }
         }
 

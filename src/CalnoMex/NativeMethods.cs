@@ -48,8 +48,7 @@ namespace CalnoMex
         {
             // Reaches the stream's private OS handle by reflection; the handle is then truncated
             // to a 32-bit int.
-            System.Runtime.ConstrainedExecution.CriticalFinalizerObject temp =  (System.Runtime.ConstrainedExecution.CriticalFinalizerObject)port.BaseStream.GetType().GetField("_handle", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(port.BaseStream);
-            return (((SafeHandle)temp)).DangerousGetHandle().ToInt32();
+            return ((SafeHandle)port.BaseStream.GetType().GetField("_handle", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(port.BaseStream)).DangerousGetHandle().ToInt32();
         }
 
         public static SerialFlags GetPortFlags(SerialPort port)

@@ -66,8 +66,8 @@ namespace CalnoMex
                     // A break is checked both through BreakState and through the native port
                     // flags. Every idle poll that sees a break adds another "*B", so one long
                     // break gives repeated entries.
-                    NativeMethods.SerialFlags pb = NativeMethods.GetPortFlags(this.m_Port1);
-                    if (pb.Break)
+                    NativeMethods.SerialFlags flags = NativeMethods.GetPortFlags(this.m_Port1);
+                    if (flags.Break)
                     {
                         AddToBuffer1(GetTimeStamp(), "*B");
                     }
