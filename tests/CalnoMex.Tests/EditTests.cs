@@ -7,7 +7,8 @@ using Xunit;
 namespace CalnoMex.Tests
 {
     /// <summary>
-    /// Jobs 8 to 13, behind the licence check: the window's handlers are called as the menu does.
+    /// Selection, copy and paste, delete, insert, batch transform and export, behind the licence
+    /// check: the window's handlers are called as the menu does.
     /// </summary>
     public class EditTests
     {

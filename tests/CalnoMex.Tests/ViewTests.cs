@@ -9,7 +9,7 @@ using Xunit;
 namespace CalnoMex.Tests
 {
     /// <summary>
-    /// Jobs 3, 4, 14 and 15: viewing, editing cells, search filters and the view menu.
+    /// Viewing, editing cells, search filters and the view menu.
     /// </summary>
     public class ViewTests
     {

@@ -11,7 +11,7 @@ using Xunit;
 namespace CalnoMex.Tests
 {
     /// <summary>
-    /// Jobs 5, 6 (from the window), 16 and 17: the file menu, capture buttons, settings and help.
+    /// The file menu, the capture buttons, the port settings and help.
     /// </summary>
     public class WindowTests
     {
